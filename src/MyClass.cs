@@ -1,0 +1,16 @@
+using System.Windows.Media;
+
+namespace WpfApp5
+{
+    /// <summary>
+    /// Цвет, выбранный в окне настроек
+    /// </summary>
+    public static class MyClass
+    {
+        public static Color color;
+        public static byte A;
+        public static byte R;
+        public static byte G;
+        public static byte B;
+    }
+}

@@ -1,0 +1,12 @@
+namespace WpfApp5
+{
+    /// <summary>
+    /// Сохраняемая выполненная задача
+    /// </summary>
+    public class SaveGrid
+    {
+        public string text;
+        public string colorTxt;
+        public string color;
+    }
+}
