@@ -437,7 +437,7 @@ namespace WpfApp5
             textBlock.FontFamily = new FontFamily("Comic Sans MS");
             grid.Children.Add(textBlock);
             // The new SaveGrid is attached to the SavePanel whose name equals the ScrollViewer
-            // name. Nothing here removes the task's SaveTask record.
+            // name, and the task's SaveTask record is removed from it, so the task is saved once.
             StackPanel panel = (StackPanel)grid.Parent;
             ScrollViewer scrollViewer = (ScrollViewer)panel.Parent;
             foreach (SavePanel save in ListOfPanels)
@@ -451,6 +451,14 @@ namespace WpfApp5
                         saveGrid.colorTxt = textBlock.Background.ToString();
                         saveGrid.color = grid.Background.ToString();
                         save.Grids.Add(saveGrid);
+                        foreach (SaveTask save2 in save.Tasks)
+                        {
+                            if (save2.name == textBox.Name)
+                            {
+                                save.Tasks.Remove(save2);
+                                break;
+                            }
+                        }
                     }
                 }
             }
