@@ -9,7 +9,7 @@ namespace WpfApp5
     {
         public static Color color1 = Color.FromRgb(70, 110, 150);
         public static Color color2 = Color.FromRgb(70, 110, 120);
-        // кнопки задачи "X" и "V": ChangeColor их не меняет
+        // кнопки задачи "X" и "V"
         public static Color color3 = Colors.Crimson;
         public static Color color4 = Colors.LimeGreen;
         public static Color color5 = Color.FromRgb(40, 110, 150);

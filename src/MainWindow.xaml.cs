@@ -41,8 +41,9 @@ namespace WpfApp5
         public MainWindow()
         {
             InitializeComponent();
-            // FindFolder strips the extension, so these reads and the writes in Close_Window use
-            // the paths "buttons" and "panels". The files are read only when j > 0.
+            // FindFolder strips the extension and puts the name in the program's folder, so these
+            // reads and the writes in Close_Window use the same files "buttons" and "panels". The
+            // files are read only when j > 0.
             LoadButtons(FindFolder("buttons.xml"));
             LoadPanels(FindFolder("panels.xml"));
 
@@ -515,12 +516,13 @@ namespace WpfApp5
             ScrollViewer scrollViewer1 = (ScrollViewer)panel1.Parent;
             panel1.Children.Add(grid);
             // Takes the next free number from the matching SavePanel to name the box. For panel
-            // "panelb3" with counter 2, the box becomes "panelb32".
+            // "panelb3" with counter 2, the box becomes "panelb3_2". The "_" keeps names of
+            // different folders apart in the window's name scope ("panelb1_11" and "panelb11_1").
             foreach (SavePanel save in ListOfPanels)
             {
                 if (save.name == scrollViewer1.Name)
                 {
-                    txtbox.Name = scrollViewer1.Name + $"{save.counter}";
+                    txtbox.Name = scrollViewer1.Name + $"_{save.counter}";
                     save.counter += 1;
                 }
             }
@@ -560,12 +562,13 @@ namespace WpfApp5
         /// <param name="sender"> при нажатии на кнопку откроются её заметки</param>
         private void But_Click(object sender, RoutedEventArgs e)
         {
-            // A click while the naming dialog is open closes the dialog and resets the caption to
-            // today's date as year/month/day without zero padding, for example 2024/3/7.
+            // A click while the naming dialog is open closes the dialog and resets the caption of
+            // the new button (nameFT) to today's date as year/month/day without zero padding, for
+            // example 2024/3/7.
             if (NameOfTasks.Visibility == Visibility.Visible)
             {
                 NameOfTasks.Visibility = Visibility.Hidden;
-                Button button = (Button)sender;
+                Button button = (Button)Buttons.FindName(nameFT);
                 button.Content = (DateTime.Now.Year.ToString() + "/" + DateTime.Now.Month.ToString() + "/" + DateTime.Now.Day.ToString());
             }
             string panName = "panel" + ((Button)sender).Name.ToString();
@@ -674,6 +677,7 @@ namespace WpfApp5
             byte green3 = Convert.ToByte(g3);
             byte blue3 = Convert.ToByte(b3);
             color3 = System.Windows.Media.Color.FromArgb(MyClass.A, red3, green3, blue3);
+            ColorsStatic.color3 = color3;
 
             Color color8 = new Color();
             int r8 = Convert.ToInt32(MyClass.R.ToString());
@@ -683,6 +687,7 @@ namespace WpfApp5
             byte green8 = Convert.ToByte(g8);
             byte blue8 = Convert.ToByte(b8);
             color8 = System.Windows.Media.Color.FromArgb(MyClass.A, red8, green8, blue8);
+            ColorsStatic.color8 = color8;
 
             Color newColor5 = new Color();
             int R = Math.Max(0, Convert.ToInt32(MyClass.R.ToString()) - 30);
@@ -709,7 +714,7 @@ namespace WpfApp5
             int R7 = Convert.ToInt32(MyClass.R.ToString());
             int G7 = Math.Max(0, Convert.ToInt32(MyClass.G.ToString()) - 20);
             int B7 = Convert.ToInt32(MyClass.B.ToString());
-            // color7 and color8 are both built from the color6 channels computed above.
+            // color7 and color4 are both built from the color6 channels computed above.
             byte newRed7 = Convert.ToByte(R6);
             byte newGreen7 = Convert.ToByte(G6);
             byte newBlue7 = Convert.ToByte(B6);
@@ -724,7 +729,7 @@ namespace WpfApp5
             byte newGreen4 = Convert.ToByte(G4);
             byte newBlue4 = Convert.ToByte(B4);
             color4 = System.Windows.Media.Color.FromArgb(MyClass.A, newRed6, newGreen6, newBlue6);
-            ColorsStatic.color8 = color4;
+            ColorsStatic.color4 = color4;
 
             Color color9 = new Color();
             int R9 = Convert.ToInt32(MyClass.R.ToString());
@@ -760,25 +765,32 @@ namespace WpfApp5
                 }
 
             }
+            // The saved records take the new colours too, so a reload shows them.
+            foreach (SaveButton save in ListOfButtons)
+            {
+                if (save != null) { save.color = newColor6.ToString(); }
+            }
+            foreach (SavePanel save in ListOfPanels)
+            {
+                foreach (SaveTask task in save.Tasks) { task.color = newColor5.ToString(); }
+                foreach (SaveGrid grid in save.Grids) { grid.color = newColor5.ToString(); }
+            }
             acceptBut.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(newColor6.ToString()));
             Buttons.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(newColor.ToString()));
             NameOfTasks.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(newColor.ToString()));
             foreach (var item in tasks.Children)
             {
-                // tasks holds ScrollViewers, not StackPanels, so only elements placed directly in
-                // the canvas as StackPanels are recoloured here.
-                if (item is StackPanel)
+                // tasks holds ScrollViewers, each with a folder's StackPanel as its content.
+                if (item is ScrollViewer)
                 {
-                    StackPanel stackPanel = (StackPanel)item;
+                    StackPanel stackPanel = (StackPanel)(item as ScrollViewer).Content;
                     foreach (var gridt in stackPanel.Children)
                     {
                         if (gridt is Grid)
                         {
                             Grid gridT = (Grid)gridt;
 
-                            // This also changes Buttons.Background to color5, replacing the color1
-                            // set a few lines above.
-                            gridT.Background = Buttons.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(newColor5.ToString()));
+                            gridT.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(newColor5.ToString()));
                         }
                     }
                 }
@@ -1022,10 +1034,10 @@ namespace WpfApp5
         /// <returns>возвращает String значение названия файла</returns>
         public string FindFolder(string file)
         {
-            // Returns only the name with no extension and no folder. For "buttons.xml" it returns
-            // "buttons", which is then used as a path relative to the current directory.
+            // Returns the name with no extension in the program's folder. For "buttons.xml" it
+            // returns "buttons" beside the exe, whatever the current directory is.
             string fileNameWithoutExt = System.IO.Path.GetFileNameWithoutExtension(file);
-            return fileNameWithoutExt;
+            return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, fileNameWithoutExt);
         }
     }
 }
