@@ -67,16 +67,14 @@ namespace WpfApp5
         {
             if (j > 0)
             {
-                List<SaveButton> Lbut = new List<SaveButton>();
                 using (StreamReader rd = new StreamReader(filename))
                 {
                     // The root name is given explicitly and matches the default root XmlSerializer
                     // writes for List<SaveButton>. This lets files written by Close_Window, which
                     // uses the default root, load here.
                     XmlSerializer xmls = new XmlSerializer(typeof(List<SaveButton>), new XmlRootAttribute("ArrayOfSaveButton"));
-                    Lbut = (List<SaveButton>)xmls.Deserialize(rd);
+                    ListOfButtons = (List<SaveButton>)xmls.Deserialize(rd);
                 }
-                ListOfButtons = Lbut;
                 foreach (SaveButton save in ListOfButtons)
                 {
                     Button but = new Button();
@@ -109,15 +107,13 @@ namespace WpfApp5
         {
             if (j > 0)
             {
-                List<SavePanel> Loaded = new List<SavePanel>();
                 using (StreamReader rd = new StreamReader(filename))
                 {
                     // The root name matches the default XmlSerializer root written for
                     // List<SavePanel> in Close_Window.
                     XmlSerializer xmls = new XmlSerializer(typeof(List<SavePanel>), new XmlRootAttribute("ArrayOfSavePanel"));
-                    Loaded = (List<SavePanel>)xmls.Deserialize(rd);
+                    ListOfPanels = (List<SavePanel>)xmls.Deserialize(rd);
                 }
-                ListOfPanels = Loaded;
                 foreach (SavePanel save in ListOfPanels)
                 {
                     StackPanel panel = new StackPanel();
