@@ -645,8 +645,6 @@ namespace WpfApp5
         /// <param name="e"></param>
         private void ChangeColor(object sender, EventArgs e)
         {
-            string strColor = MyClass.color.ToString();
-
             Color newColor = new Color();
             // The colour chosen in the settings window becomes color1, the sidebar and dialog
             // background. The other theme colours come from it by taking a fixed amount off one or
@@ -707,23 +705,11 @@ namespace WpfApp5
             ColorsStatic.color6 = newColor6;
 
             Color color7 = new Color();
-            int R7 = Convert.ToInt32(MyClass.R.ToString());
-            int G7 = Math.Max(0, Convert.ToInt32(MyClass.G.ToString()) - 20);
-            int B7 = Convert.ToInt32(MyClass.B.ToString());
             // color7 and color4 are both built from the color6 channels computed above.
-            byte newRed7 = Convert.ToByte(R6);
-            byte newGreen7 = Convert.ToByte(G6);
-            byte newBlue7 = Convert.ToByte(B6);
             color7 = System.Windows.Media.Color.FromArgb(MyClass.A, newRed6, newGreen6, newBlue6);
             ColorsStatic.color7 = color7;
 
             Color color4 = new Color();
-            int R4 = Convert.ToInt32(MyClass.R.ToString());
-            int G4 = Convert.ToInt32(MyClass.G.ToString());
-            int B4 = Convert.ToInt32(MyClass.B.ToString());
-            byte newRed4 = Convert.ToByte(R4);
-            byte newGreen4 = Convert.ToByte(G4);
-            byte newBlue4 = Convert.ToByte(B4);
             color4 = System.Windows.Media.Color.FromArgb(MyClass.A, newRed6, newGreen6, newBlue6);
             ColorsStatic.color4 = color4;
 

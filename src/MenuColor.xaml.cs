@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using System.Windows.Media;
 
 namespace WpfApp5
 {
@@ -22,7 +21,6 @@ namespace WpfApp5
             MyClass.R = Convert.ToByte(SliderR.Value);
             MyClass.G = Convert.ToByte(SliderG.Value);
             MyClass.B = Convert.ToByte(SliderB.Value);
-            MyClass.color = Color.FromArgb(MyClass.A, MyClass.R, MyClass.G, MyClass.B);
             Changed?.Invoke(this, EventArgs.Empty);
         }
         /// <param name="sender"> после закрытия настройки можно открыть снова</param>

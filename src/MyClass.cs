@@ -1,5 +1,3 @@
-using System.Windows.Media;
-
 namespace WpfApp5
 {
     /// <summary>
@@ -7,7 +5,6 @@ namespace WpfApp5
     /// </summary>
     public static class MyClass
     {
-        public static Color color;
         public static byte A;
         public static byte R;
         public static byte G;
