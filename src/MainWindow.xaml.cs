@@ -654,9 +654,9 @@ namespace WpfApp5
             ColorsStatic.color1 = newColor;
 
             Color newColor2 = new Color();
-            int r = Convert.ToInt32(MyClass.R.ToString());
-            int g = Convert.ToInt32(MyClass.G.ToString());
-            int b = Math.Max(0, Convert.ToInt32(MyClass.B.ToString()) - 30);
+            int r = MyClass.R;
+            int g = MyClass.G;
+            int b = Math.Max(0, MyClass.B - 30);
             byte red = Convert.ToByte(r);
             byte green = Convert.ToByte(g);
             byte blue = Convert.ToByte(b);
@@ -664,9 +664,9 @@ namespace WpfApp5
             ColorsStatic.color2 = newColor2;
 
             Color color3 = new Color();
-            int r3 = Convert.ToInt32(MyClass.R.ToString());
-            int g3 = Math.Max(0, Convert.ToInt32(MyClass.G.ToString()) - 10);
-            int b3 = Convert.ToInt32(MyClass.B.ToString());
+            int r3 = MyClass.R;
+            int g3 = Math.Max(0, MyClass.G - 10);
+            int b3 = MyClass.B;
             byte red3 = Convert.ToByte(r3);
             byte green3 = Convert.ToByte(g3);
             byte blue3 = Convert.ToByte(b3);
@@ -674,9 +674,9 @@ namespace WpfApp5
             ColorsStatic.color3 = color3;
 
             Color color8 = new Color();
-            int r8 = Convert.ToInt32(MyClass.R.ToString());
-            int g8 = Convert.ToInt32(MyClass.G.ToString());
-            int b8 = Convert.ToInt32(MyClass.B.ToString());
+            int r8 = MyClass.R;
+            int g8 = MyClass.G;
+            int b8 = MyClass.B;
             byte red8 = Convert.ToByte(r8);
             byte green8 = Convert.ToByte(g8);
             byte blue8 = Convert.ToByte(b8);
@@ -684,9 +684,9 @@ namespace WpfApp5
             ColorsStatic.color8 = color8;
 
             Color newColor5 = new Color();
-            int R = Math.Max(0, Convert.ToInt32(MyClass.R.ToString()) - 30);
-            int G = Convert.ToInt32(MyClass.G.ToString());
-            int B = Convert.ToInt32(MyClass.B.ToString());
+            int R = Math.Max(0, MyClass.R - 30);
+            int G = MyClass.G;
+            int B = MyClass.B;
             byte newRed = Convert.ToByte(R);
             byte newGreen = Convert.ToByte(G);
             byte newBlue = Convert.ToByte(B);
@@ -695,9 +695,9 @@ namespace WpfApp5
 
             Color newColor6 = new Color();
             // color6 takes 10 off every channel. For example, (200,150,5) becomes (190,140,0).
-            int R6 = Math.Max(0, Convert.ToInt32(MyClass.R.ToString()) - 10);
-            int G6 = Math.Max(0, Convert.ToInt32(MyClass.G.ToString()) - 10);
-            int B6 = Math.Max(0, Convert.ToInt32(MyClass.B.ToString()) - 10);
+            int R6 = Math.Max(0, MyClass.R - 10);
+            int G6 = Math.Max(0, MyClass.G - 10);
+            int B6 = Math.Max(0, MyClass.B - 10);
             byte newRed6 = Convert.ToByte(R6);
             byte newGreen6 = Convert.ToByte(G6);
             byte newBlue6 = Convert.ToByte(B6);
@@ -714,9 +714,9 @@ namespace WpfApp5
             ColorsStatic.color4 = color4;
 
             Color color9 = new Color();
-            int R9 = Convert.ToInt32(MyClass.R.ToString());
-            int G9 = Convert.ToInt32(MyClass.G.ToString());
-            int B9 = Convert.ToInt32(MyClass.B.ToString());
+            int R9 = MyClass.R;
+            int G9 = MyClass.G;
+            int B9 = MyClass.B;
             byte newRed9 = Convert.ToByte(R9);
             byte newGreen9 = Convert.ToByte(G9);
             byte newBlue9 = Convert.ToByte(B9);
