@@ -195,7 +195,7 @@ namespace WpfApp5
                         button.Click += del_Click;
                         button.Content = "X";
                         button.ToolTip = "удалить";
-                        button.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString($"{ColorsStatic.color3}"));
+                        button.Background = new SolidColorBrush(ColorsStatic.color3);
 
                         Button ready = new Button();
                         ready.Width = 20;
@@ -203,7 +203,7 @@ namespace WpfApp5
                         ready.FontSize = 14;
                         ready.Margin = new Thickness(0, 0, 60, 0);
                         ready.HorizontalAlignment = HorizontalAlignment.Right;
-                        ready.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString($"{ColorsStatic.color4}"));
+                        ready.Background = new SolidColorBrush(ColorsStatic.color4);
                         ready.Content = "V";
                         ready.ToolTip = "сделано";
                         ready.Click += TaskReady_Click;
@@ -291,7 +291,7 @@ namespace WpfApp5
             but.HorizontalAlignment = HorizontalAlignment.Left;
             but.VerticalAlignment = VerticalAlignment.Top;
             but.Content = (DateTime.Now.Year.ToString() + "/" + DateTime.Now.Month.ToString() + "/" + DateTime.Now.Day.ToString());
-            but.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString($"{ColorsStatic.color6}"));
+            but.Background = new SolidColorBrush(ColorsStatic.color6);
             Buttons.RegisterName(name, but);
             but.Click += But_Click;
             Buttons.Children.Add(but);
@@ -301,7 +301,7 @@ namespace WpfApp5
             // Brush.ToString gives a "#AARRGGBB" string, which ColorConverter reads back on load.
             button.color = but.Background.ToString();
             ListOfButtons.Add(button);
-            acceptBut.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString($"{ColorsStatic.color6}"));
+            acceptBut.Background = new SolidColorBrush(ColorsStatic.color6);
 
             j++;
             //создание рамки
@@ -326,7 +326,7 @@ namespace WpfApp5
             delation.Click += del_Click;
             delation.Content = "X";
             delation.ToolTip = "удалить";
-            delation.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString($"{ColorsStatic.color3}"));
+            delation.Background = new SolidColorBrush(ColorsStatic.color3);
 
             Button ready = new Button();
             ready.Width = 20;
@@ -334,14 +334,14 @@ namespace WpfApp5
             ready.FontSize = 14;
             ready.Margin = new Thickness(0, 0, 60, 0);
             ready.HorizontalAlignment = HorizontalAlignment.Right;
-            ready.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString($"{ColorsStatic.color4}"));
+            ready.Background = new SolidColorBrush(ColorsStatic.color4);
             ready.Content = "V";
             ready.ToolTip = "сделано";
             ready.Click += TaskReady_Click;
 
             Grid grid = new Grid();
             grid.Margin = new Thickness(5);
-            grid.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString($"{ColorsStatic.color5}"));
+            grid.Background = new SolidColorBrush(ColorsStatic.color5);
             grid.Children.Add(txtbox);
             grid.Children.Add(ready);
             grid.Children.Add(delation);
@@ -354,7 +354,7 @@ namespace WpfApp5
             panel.Width = 660;
             panel.Height = 435;
             panel.HorizontalAlignment = HorizontalAlignment.Right;
-            panel.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString($"{ColorsStatic.color2}"));
+            panel.Background = new SolidColorBrush(ColorsStatic.color2);
 
             Button AddTask = new Button();
             AddTask.Name = "Add" + name;
@@ -363,7 +363,7 @@ namespace WpfApp5
             AddTask.FontSize = 14;
             AddTask.Margin = new Thickness(100, 0, 0, 0);
             AddTask.Content = "добавить новую задачу";
-            AddTask.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString($"{ColorsStatic.color7}"));
+            AddTask.Background = new SolidColorBrush(ColorsStatic.color7);
             AddTask.HorizontalAlignment = HorizontalAlignment.Left;
             AddTask.Click += AddToPan_Click;
 
@@ -423,13 +423,13 @@ namespace WpfApp5
             grid.Height = 50;
             grid.Width = 750;
             grid.Margin = new Thickness(0, 10, 0, 0);
-            grid.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString($"{ColorsStatic.color8}"));
+            grid.Background = new SolidColorBrush(ColorsStatic.color8);
             TextBlock textBlock = new TextBlock();
             textBlock.Text = text;
             textBlock.TextAlignment = TextAlignment.Center;
             textBlock.Width = 600;
             textBlock.Height = 50;
-            textBlock.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString($"{ColorsStatic.color9}"));
+            textBlock.Background = new SolidColorBrush(ColorsStatic.color9);
             textBlock.TextWrapping = TextWrapping.Wrap;
             textBlock.FontFamily = new FontFamily("Comic Sans MS");
             grid.Children.Add(textBlock);
@@ -486,7 +486,7 @@ namespace WpfApp5
             delation.Click += del_Click;
             delation.Content = "X";
             delation.ToolTip = "удалить";
-            delation.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString($"{ColorsStatic.color3}"));
+            delation.Background = new SolidColorBrush(ColorsStatic.color3);
 
             Button ready = new Button();
             ready.Width = 20;
@@ -494,13 +494,13 @@ namespace WpfApp5
             ready.FontSize = 14;
             ready.Margin = new Thickness(0, 0, 60, 0);
             ready.HorizontalAlignment = HorizontalAlignment.Right;
-            ready.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString($"{ColorsStatic.color4}"));
+            ready.Background = new SolidColorBrush(ColorsStatic.color4);
             ready.Content = "V";
             ready.ToolTip = "сделано";
             ready.Click += TaskReady_Click;
             Grid grid = new Grid();
             grid.Margin = new Thickness(5);
-            grid.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString($"{ColorsStatic.color5}"));
+            grid.Background = new SolidColorBrush(ColorsStatic.color5);
             grid.Children.Add(txtbox);
             grid.Children.Add(ready);
             grid.Children.Add(delation);
@@ -722,18 +722,18 @@ namespace WpfApp5
             byte newBlue9 = Convert.ToByte(B9);
             color9 = System.Windows.Media.Color.FromArgb(MyClass.A, newRed9, newGreen9, newBlue9);
             ColorsStatic.color9 = color9;
-            gridTop.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(newColor2.ToString()));
-            tasks.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(newColor2.ToString()));
+            gridTop.Background = new SolidColorBrush(newColor2);
+            tasks.Background = new SolidColorBrush(newColor2);
 
             foreach (var item in gridTop.Children)
             {
                 if (item is Button)
                 {
                     Button button = item as Button;
-                    button.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(newColor6.ToString()));
+                    button.Background = new SolidColorBrush(newColor6);
                 }
             }
-            Remover.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(newColor6.ToString()));
+            Remover.Background = new SolidColorBrush(newColor6);
 
 
             foreach (var item in Buttons.Children)
@@ -741,7 +741,7 @@ namespace WpfApp5
                 if (item is Button)
                 {
                     Button button = item as Button;
-                    button.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(newColor6.ToString()));
+                    button.Background = new SolidColorBrush(newColor6);
 
 
                 }
@@ -757,9 +757,9 @@ namespace WpfApp5
                 foreach (SaveTask task in save.Tasks) { task.color = newColor5.ToString(); }
                 foreach (SaveGrid grid in save.Grids) { grid.color = newColor5.ToString(); }
             }
-            acceptBut.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(newColor6.ToString()));
-            Buttons.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(newColor.ToString()));
-            NameOfTasks.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(newColor.ToString()));
+            acceptBut.Background = new SolidColorBrush(newColor6);
+            Buttons.Background = new SolidColorBrush(newColor);
+            NameOfTasks.Background = new SolidColorBrush(newColor);
             foreach (var item in tasks.Children)
             {
                 // tasks holds ScrollViewers, each with a folder's StackPanel as its content.
@@ -772,7 +772,7 @@ namespace WpfApp5
                         {
                             Grid gridT = (Grid)gridt;
 
-                            gridT.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(newColor5.ToString()));
+                            gridT.Background = new SolidColorBrush(newColor5);
                         }
                     }
                 }
