@@ -861,11 +861,11 @@ namespace WpfApp5
                         }
                         else
                         {
-                            SaveTask taskk = new SaveTask();
-                            taskk.name = txt.Name;
-                            taskk.text = txt.Text;
-                            taskk.color = grid.Background.ToString();
-                            savePanel.Tasks.Add(taskk);
+                            SaveTask task = new SaveTask();
+                            task.name = txt.Name;
+                            task.text = txt.Text;
+                            task.color = grid.Background.ToString();
+                            savePanel.Tasks.Add(task);
                         }
                     }
                     else
