@@ -567,7 +567,7 @@ namespace WpfApp5
                 Button button = (Button)Buttons.FindName(nameFT);
                 button.Content = (DateTime.Now.Year.ToString() + "/" + DateTime.Now.Month.ToString() + "/" + DateTime.Now.Day.ToString());
             }
-            string panName = "panel" + ((Button)sender).Name.ToString();
+            string panName = "panel" + ((Button)sender).Name;
             // This relies on the "panel" + button name registration done when the folder was
             // loaded or created.
             ScrollViewer panel = (ScrollViewer)tasks.FindName(panName);
@@ -911,7 +911,6 @@ namespace WpfApp5
             // on-screen position while it is dragged. Its old index is stored first, because the
             // mouse-up handler puts it back at that index.
             ButDeleted = false;
-            obj = null;
             obj = e.Source as Button;
             // Keeps the click offset inside the button. The move handler subtracts it so the
             // button does not jump to put its top-left corner under the cursor.
