@@ -917,17 +917,17 @@ namespace WpfApp5
             pos = e.GetPosition(e.Source as Button);
             if (obj != null)
             {
-                UIElement bt = (UIElement)Buttons.FindName((obj as Button).Name);
+                UIElement button = (UIElement)Buttons.FindName((obj as Button).Name);
                 // This must be read before the Remove below. After removal, IndexOf would give -1.
-                index = Buttons.Children.IndexOf(bt);
+                index = Buttons.Children.IndexOf(button);
             }
 
             if (obj != null)
             {
                 NamebutForRemove = (obj as Button).Name;
-                UIElement butt1 = (UIElement)Buttons.FindName(NamebutForRemove);
-                Buttons.Children.Remove(butt1);
-                RemoveArea.Children.Add(butt1);
+                UIElement button = (UIElement)Buttons.FindName(NamebutForRemove);
+                Buttons.Children.Remove(button);
+                RemoveArea.Children.Add(button);
 
 
             }
@@ -952,8 +952,8 @@ namespace WpfApp5
                     // mouse-up handler from putting the button back. Clearing obj ends the drag,
                     // so later move events do nothing.
                     ButDeleted = true;
-                    UIElement la = (Button)Buttons.FindName(NamebutForRemove);
-                    RemoveArea.Children.Remove(la);
+                    UIElement button = (Button)Buttons.FindName(NamebutForRemove);
+                    RemoveArea.Children.Remove(button);
                     // The folder's ScrollViewer is registered as "panel" plus the button name, so
                     // this name finds the notes area that belongs to the deleted button.
                     tasks.Children.Remove((UIElement)this.FindName("panel" + NamebutForRemove));
